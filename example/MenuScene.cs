@@ -93,7 +93,8 @@ public static class MenuScene
 		Obj ("ADS", upgradeItem);
 		Obj ("ADS_withoutnet", upgradeItem);
 
-		foreach (GameObject q in Many ("Quest", 1, 3, menu.OBQuest.TxtMedal.transform.parent)) {
+		menu.OBQuest.QuestRows = Many ("Quest", 1, 3, menu.OBQuest.TxtMedal.transform.parent);
+		foreach (GameObject q in menu.OBQuest.QuestRows) {
 			int no = int.Parse (q.name.Substring (5));
 			Add<Slider> ("No", q.transform).value = no;
 			Add<Slider> ("Price", q.transform).value = 10 * no;

@@ -170,6 +170,7 @@ public class MM_manager : MonoBehaviour {
 		public Text TxtCash;
 		public Text TxtGarnade;
 		public Text TxtArmor;
+		public GameObject[] QuestRows;
 	}
 	[System.Serializable]
 	public class Store
@@ -259,14 +260,23 @@ public class MM_manager : MonoBehaviour {
 
 		PlayerPref.TotalDoller = PlayerPrefs.GetInt ("TotalDoller");
 		PlayerPref.TotalMedal = PlayerPrefs.GetInt ("TotalMedal");
-		TotalArmor = PlayerPrefs.GetInt ("TotalArmor");
-		TotalGrenade = PlayerPrefs.GetInt ("TotalGarnade");
+		PlayerPref.TotalArmor = PlayerPrefs.GetInt ("TotalArmor");
+		PlayerPref.TotalGrenade = PlayerPrefs.GetInt ("TotalGarnade");
 
 
 		OBMenu.TxtCash.text = PlayerPref.TotalDoller + string.Empty;
 		OBMenu.TxtMedal.text = PlayerPref.TotalMedal + string.Empty;
 		OBQuest.TxtCash.text = PlayerPref.TotalDoller + string.Empty;
 		OBQuest.TxtMedal.text = PlayerPref.TotalMedal + string.Empty;
+
+		// Open quests are the rows whose task is not completed, keyed as QuestTaskComplete keys it.
+		PlayerPref.TotalQuest = 0;
+		for (int a = 0; a < OBQuest.QuestRows.Length; a++) {
+			if (PlayerPrefs.GetInt ("TaskCompleted" + (int)OBQuest.QuestRows [a].transform.Find ("No").GetComponent<Slider> ().value) == 0) {
+				PlayerPref.TotalQuest++;
+			}
+		}
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00") + string.Empty;
 
 		// Defaults the loadout to gun 0 as primary and gun 1 as secondary the first time.
 		if (!PlayerPrefs.HasKey ("Primary")) {
@@ -467,8 +477,8 @@ public class MM_manager : MonoBehaviour {
 
 		OBWeapon.TxtTotalDaller.text = string.Empty + PlayerPref.TotalDoller;
 		OBWeapon.TxtTotalMedal.text = string.Empty + PlayerPref.TotalMedal;
-		OBWeapon.TxtTotalArmor.text = string.Empty + TotalArmor;
-		OBWeapon.TxtTotalGarnade.text = string.Empty + TotalGrenade;
+		OBWeapon.TxtTotalArmor.text = string.Empty + PlayerPref.TotalArmor;
+		OBWeapon.TxtTotalGarnade.text = string.Empty + PlayerPref.TotalGrenade;
 		OBWeapon.TxtGunName.text = OBWeapon.GunName [Gun_Num];
 		OBWeapon.CGarnade.SetActive (false);
 		OBWeapon.CArmor.SetActive (false);
