@@ -32,11 +32,6 @@ namespace UnityEngine
 				Console.WriteLine ("startActivity " + intent.className + ": " + string.Join (", ", intent.calls));
 			}
 		}
-
-		public override string ToString()
-		{
-			return className;
-		}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -450,11 +450,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Plays its clip for length seconds of engine time.
+	/// Plays its clip, a quarter of a second of engine time.
 	/// </summary>
 	public class Animation : Behaviour
 	{
-		public float length = 0.25f;
+		const float length = 0.25f;
 		float end = -1f;
 
 		public bool isPlaying { get { return Time.time < end; } }
