@@ -229,13 +229,8 @@ namespace UnityEngine
 		public Transform parent {
 			get { return parentTransform; }
 			set {
-				if (parentTransform != null) {
-					parentTransform.children.Remove (this);
-				}
 				parentTransform = value;
-				if (value != null) {
-					value.children.Add (this);
-				}
+				value.children.Add (this);
 			}
 		}
 
@@ -327,7 +322,7 @@ namespace UnityEngine
 
 		public static int RoundToInt(float f)
 		{
-			return (int)Math.Round (f, MidpointRounding.ToEven);
+			return (int)Math.Round (f);
 		}
 	}
 
@@ -340,7 +335,7 @@ namespace UnityEngine
 		/// </summary>
 		public static int Range(int min, int max)
 		{
-			return max <= min ? min : random.Next (min, max);
+			return random.Next (min, max);
 		}
 	}
 
@@ -397,7 +392,6 @@ namespace UnityEngine
 	public enum NetworkReachability
 	{
 		NotReachable,
-		ReachableViaCarrierDataNetwork,
 		ReachableViaLocalAreaNetwork
 	}
 
