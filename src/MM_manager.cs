@@ -276,7 +276,7 @@ public class MM_manager : MonoBehaviour {
 				PlayerPref.TotalQuest++;
 			}
 		}
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00") + string.Empty;
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00");
 
 		// Defaults the loadout to gun 0 as primary and gun 1 as secondary the first time.
 		if (!PlayerPrefs.HasKey ("Primary")) {
@@ -344,9 +344,9 @@ public class MM_manager : MonoBehaviour {
 			}
 		}
 		
-		OBWeapon.slBUpgRange.value = (float)OBWeapon.upgRange [Gun_Num];
-		OBWeapon.slBUpgDamage.value = (float)OBWeapon.upgDamage [Gun_Num];
-		OBWeapon.slBUpgAccuracy.value = (float)OBWeapon.upgAccuracy [Gun_Num];
+		OBWeapon.slBUpgRange.value = OBWeapon.upgRange [Gun_Num];
+		OBWeapon.slBUpgDamage.value = OBWeapon.upgDamage [Gun_Num];
+		OBWeapon.slBUpgAccuracy.value = OBWeapon.upgAccuracy [Gun_Num];
 
 		// Each frame, the "plus" preview sliders show base plus one step for each upgrade level.
 		// For a base range of 50, an upgRange of 80 and level 2, the preview is 50 + 10 * 2 = 70.
@@ -357,20 +357,20 @@ public class MM_manager : MonoBehaviour {
 		// Level 0 is shown as one step, the same as level 1, so a gun not yet upgraded still
 		// previews a gain.
 		if (PlayerPrefs.GetInt ("upgrade" + Gun_Num) == 0) {
-			OBWeapon.slBPlusRange.value = (float)OBWeapon.range [Gun_Num] + a1;
-			OBWeapon.slBPlusDamage.value = (float)OBWeapon.damage [Gun_Num] + a2;
-			OBWeapon.slBPlusAccuracy.value = (float)OBWeapon.accuracy [Gun_Num] + a3;
+			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + a1;
+			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + a2;
+			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + a3;
 		} else {
-			OBWeapon.slBPlusRange.value = (float)OBWeapon.range [Gun_Num] + (a1 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
-			OBWeapon.slBPlusDamage.value = (float)OBWeapon.damage [Gun_Num] + (a2 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
-			OBWeapon.slBPlusAccuracy.value = (float)OBWeapon.accuracy [Gun_Num] + (a3 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + (a1 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + (a2 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + (a3 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
 		}
 		
 		for (int i = 0; i <Lvl_Loading_TXT.Length ; i++) 
 		{
 			if (OBLevelselection.LoadingSlder [i].gameObject.activeSelf) 
 			{
-				Lvl_Loading_TXT [i].text = string.Empty + (PlayerPref.Menu_Loading.value * 100f).ToString ("0") + " %";
+				Lvl_Loading_TXT [i].text = (PlayerPref.Menu_Loading.value * 100f).ToString ("0") + " %";
 			}
 		}
 	}
@@ -441,7 +441,7 @@ public class MM_manager : MonoBehaviour {
 		WTextPrice = new GameObject[OBWeapon.GunPanel.Length];
 
 		for (int i = 0; i < OBWeapon.GunPanel.Length; i++) {
-			WLock [i] = OBWeapon.GunPanel [i].gameObject.transform.Find ("lock").gameObject;
+			WLock [i] = OBWeapon.GunPanel [i].transform.Find ("lock").gameObject;
 			WPrimary [i] = OBWeapon.GunPanel [i].transform.Find ("primary").gameObject;
 			WSeconary [i] = OBWeapon.GunPanel [i].transform.Find ("secondary").gameObject;
 			WPrice [i] = OBWeapon.GunPanel [i].transform.Find ("price").gameObject;
@@ -680,12 +680,11 @@ public class MM_manager : MonoBehaviour {
 				// Offline, the ad option in the confirm dialog is dimmed and its button disabled,
 				// since it could not play.
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
-					Transform iads;
-					iads = OBWeapon.SWantoBuyGun.transform.Find ("Panel");
-					iads.transform.Find ("ADS").GetComponent<Image> ().color = ColorDark;
-					iads.transform.Find ("ADS").GetComponent<Button> ().enabled = false;
+					Transform iads = OBWeapon.SWantoBuyGun.transform.Find ("Panel");
+					iads.Find ("ADS").GetComponent<Image> ().color = ColorDark;
+					iads.Find ("ADS").GetComponent<Button> ().enabled = false;
 					iads = iads.Find ("ADS");
-					iads.transform.Find ("icon").GetComponent<Image> ().color = ColorLowAlpha;
+					iads.Find ("icon").GetComponent<Image> ().color = ColorLowAlpha;
 				}
 			} else {
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
@@ -1341,7 +1340,7 @@ public class MM_manager : MonoBehaviour {
 		PlayerPrefs.SetInt ("Temp_percentage =" + temNo, -10 * temNo);
 		PlayerPref.TotalQuest--;
 		// The remaining quest count is shown with at least two digits, for example 07.
-		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00") + string.Empty;
+		TextTotalQuest.text = PlayerPref.TotalQuest.ToString ("00");
 
 	}
 
@@ -1390,17 +1389,17 @@ public class MM_manager : MonoBehaviour {
 	/// </summary>
 	private void questmadal(float newvalue)
 	{
-		OBQuest.TxtMedal.text = ((int)newvalue).ToString ()+ string.Empty;
+		OBQuest.TxtMedal.text = ((int)newvalue).ToString ();
 		gameObject.GetComponent<MM_Animation> ().QuestMedalA ();
 	}
 	private void shopCashAnaimation(float newvalue)
 	{
-		OBWeapon.TxtTotalDaller.text = ((int)newvalue).ToString ()+ string.Empty;
+		OBWeapon.TxtTotalDaller.text = ((int)newvalue).ToString ();
 		gameObject.GetComponent<MM_Animation> ().ShopCashA ();
 	}
 	private void shopMedalAnaimation(float newvalue)
 	{
-		OBWeapon.TxtTotalMedal.text = ((int)newvalue).ToString ()+ string.Empty;
+		OBWeapon.TxtTotalMedal.text = ((int)newvalue).ToString ();
 		gameObject.GetComponent<MM_Animation> ().ShopMedalA ();
 	}
 	public void GunClick_Index(int IDX)
