@@ -866,9 +866,6 @@ public class MM_manager : MonoBehaviour {
 	/// </summary>
 	public int upgragevalue(int up,int org)
 	{
-
-		int VV = Mathf.RoundToInt ((up-org)/3 + 0.6f);
-
 		return ((up - org) / 3);
 	}
 	/// <summary>
@@ -995,8 +992,7 @@ public class MM_manager : MonoBehaviour {
 		PlayerPrefs.SetInt ("TotalMedal", PlayerPref.TotalMedal);
 
 
-		int temp = PlayerPrefs.GetInt ("upgrade" + itemtype) + 1;
-		PlayerPrefs.SetInt ("upgrade" + itemtype, temp);
+		PlayerPrefs.SetInt ("upgrade" + itemtype, PlayerPrefs.GetInt ("upgrade" + itemtype) + 1);
 		if (PlayerPrefs.GetInt ("upgrade" + itemtype) <= 3) {
 			OBWeapon.ItemUpgrade.SetActive (true);
 		} else {
@@ -1045,8 +1041,7 @@ public class MM_manager : MonoBehaviour {
 			PlayerPref.TotalDoller -= OBWeapon.upgradePrice [PlayerPrefs.GetInt ("upgrade" + Gun_Num)];
 			PlayerPrefs.SetInt ("TotalDoller", PlayerPref.TotalDoller);
 
-			int temp = PlayerPrefs.GetInt ("upgrade" + Gun_Num) + 1;
-			PlayerPrefs.SetInt ("upgrade" + Gun_Num, temp);
+			PlayerPrefs.SetInt ("upgrade" + Gun_Num, PlayerPrefs.GetInt ("upgrade" + Gun_Num) + 1);
 
 			if (PlayerPrefs.GetInt ("upgrade" + Gun_Num) <= 3) {
 				OBWeapon.upgrade.SetActive (true);

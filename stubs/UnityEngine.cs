@@ -317,11 +317,6 @@ namespace UnityEngine
 		{
 			return MathF.Floor (f);
 		}
-
-		public static int RoundToInt(float f)
-		{
-			return (int)Math.Round (f);
-		}
 	}
 
 	public static class Random
