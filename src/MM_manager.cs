@@ -350,20 +350,20 @@ public class MM_manager : MonoBehaviour {
 
 		// Each frame, the "plus" preview sliders show base plus one step for each upgrade level.
 		// For a base range of 50, an upgRange of 80 and level 2, the preview is 50 + 10 * 2 = 70.
-		int a1 = upgragevalue (OBWeapon.upgRange [Gun_Num],OBWeapon.range [Gun_Num]);
-		int a2 = upgragevalue (OBWeapon.upgDamage [Gun_Num],OBWeapon.damage [Gun_Num]);
-		int a3 = upgragevalue (OBWeapon.upgAccuracy [Gun_Num],OBWeapon.accuracy [Gun_Num]);
+		int RangeStep = upgragevalue (OBWeapon.upgRange [Gun_Num],OBWeapon.range [Gun_Num]);
+		int DamageStep = upgragevalue (OBWeapon.upgDamage [Gun_Num],OBWeapon.damage [Gun_Num]);
+		int AccuracyStep = upgragevalue (OBWeapon.upgAccuracy [Gun_Num],OBWeapon.accuracy [Gun_Num]);
 
 		// Level 0 is shown as one step, the same as level 1, so a gun not yet upgraded still
 		// previews a gain.
 		if (PlayerPrefs.GetInt ("upgrade" + Gun_Num) == 0) {
-			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + a1;
-			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + a2;
-			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + a3;
+			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + RangeStep;
+			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + DamageStep;
+			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + AccuracyStep;
 		} else {
-			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + (a1 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
-			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + (a2 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
-			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + (a3 * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + (RangeStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + (DamageStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
+			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + (AccuracyStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num));
 		}
 		
 		for (int i = 0; i <Lvl_Loading_TXT.Length ; i++) 
@@ -910,16 +910,16 @@ public class MM_manager : MonoBehaviour {
 			OBWeapon.slBUpgDamage.value = OBWeapon.upgDamage [Gun_Num];
 			OBWeapon.slBUpgAccuracy.value = OBWeapon.upgAccuracy [Gun_Num];
 
-			int a1 = upgragevalue (OBWeapon.upgRange [Gun_Num],OBWeapon.range [Gun_Num]);
-			int a2 = upgragevalue (OBWeapon.upgDamage [Gun_Num],OBWeapon.damage [Gun_Num]);
-			int a3 = upgragevalue (OBWeapon.upgAccuracy [Gun_Num],OBWeapon.accuracy [Gun_Num]);
+			int RangeStep = upgragevalue (OBWeapon.upgRange [Gun_Num],OBWeapon.range [Gun_Num]);
+			int DamageStep = upgragevalue (OBWeapon.upgDamage [Gun_Num],OBWeapon.damage [Gun_Num]);
+			int AccuracyStep = upgragevalue (OBWeapon.upgAccuracy [Gun_Num],OBWeapon.accuracy [Gun_Num]);
 
-			plus_range = a1 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
-			plus_demage = a2 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
-			plus_accuracy = a3 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
-			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + a1 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
-			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + a2 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
-			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + a3 * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			plus_range = RangeStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			plus_demage = DamageStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			plus_accuracy = AccuracyStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			OBWeapon.slBPlusRange.value = OBWeapon.range [Gun_Num] + RangeStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			OBWeapon.slBPlusDamage.value = OBWeapon.damage [Gun_Num] + DamageStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
+			OBWeapon.slBPlusAccuracy.value = OBWeapon.accuracy [Gun_Num] + AccuracyStep * PlayerPrefs.GetInt ("upgrade" + Gun_Num);
 
 
 		} else if (type == 2) {
@@ -958,13 +958,13 @@ public class MM_manager : MonoBehaviour {
 			if (PlayerPref.TotalMedal >= OBWeapon.OtherItemPrice [PlayerPrefs.GetInt ("upgrade" + itemtype)]) {
 
 				OBWeapon.SWantoUpgradeItem.SetActive (true);
-			GameObject zzz = OBWeapon.SWantoUpgradeItem.transform.Find ("Panel").gameObject;
-			zzz.transform.Find ("ADS_withoutnet").gameObject.SetActive (false);
-			zzz.transform.Find ("ADS").gameObject.SetActive (false);
+			GameObject WUI = OBWeapon.SWantoUpgradeItem.transform.Find ("Panel").gameObject;
+			WUI.transform.Find ("ADS_withoutnet").gameObject.SetActive (false);
+			WUI.transform.Find ("ADS").gameObject.SetActive (false);
 			if (Application.internetReachability == NetworkReachability.NotReachable) {
-				zzz.transform.Find ("ADS_withoutnet").gameObject.SetActive (true);
+				WUI.transform.Find ("ADS_withoutnet").gameObject.SetActive (true);
 			} else {
-				zzz.transform.Find ("ADS").gameObject.SetActive (true);
+				WUI.transform.Find ("ADS").gameObject.SetActive (true);
 			}
 			} else {
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
@@ -1221,40 +1221,40 @@ public class MM_manager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Makes the shown gun primary. TemSec holds the old primary and TemPri the old secondary, as
-	/// the names stand. If the shown gun was secondary, the two swap: primary 0 and secondary 1,
-	/// choosing 1, gives primary 1 and secondary 0. Otherwise the old primary is simply replaced.
+	/// Makes the shown gun primary. TemPri holds the old primary and TemSec the old secondary. If
+	/// the shown gun was secondary, the two swap: primary 0 and secondary 1, choosing 1, gives
+	/// primary 1 and secondary 0. Otherwise the old primary is simply replaced.
 	/// </summary>
 	public void Primary()
 	{
-		int TemSec = PlayerPref.primarygun;
-		int TemPri = PlayerPref.secondarygun;
+		int TemPri = PlayerPref.primarygun;
+		int TemSec = PlayerPref.secondarygun;
 		if(PlayerPref.primarygun != Gun_Num)
 		{
 
 			OBWeapon.primary.GetComponent<Image> ().sprite = OBWeapon.Select_Pr_Sec;
 			OBWeapon.secondary.GetComponent<Image> ().sprite = OBWeapon.UnSelect_Sc_Sec;
-			WPrimary [TemSec].SetActive (false);
-			WSeconary [TemPri].SetActive (false);
+			WPrimary [TemPri].SetActive (false);
+			WSeconary [TemSec].SetActive (false);
 
 
 			WPrimary [Gun_Num].SetActive (true);
 			WSeconary [Gun_Num].SetActive (false);
 			if (PlayerPref.secondarygun == Gun_Num) {
-				PlayerPref.secondarygun = TemSec;
-				PlayerPrefs.SetInt ("Secandary", TemSec);
-				WSeconary [TemSec].SetActive (true);
+				PlayerPref.secondarygun = TemPri;
+				PlayerPrefs.SetInt ("Secandary", TemPri);
+				WSeconary [TemPri].SetActive (true);
 				PlayerPref.primarygun = Gun_Num;
 				PlayerPrefs.SetInt ("Primary", Gun_Num);
-				WPrimary [TemPri].SetActive (true);
+				WPrimary [TemSec].SetActive (true);
 			}
 			else
 			{
-				WPrimary [TemSec].SetActive (false);
+				WPrimary [TemPri].SetActive (false);
 				PlayerPref.primarygun = Gun_Num;
 				PlayerPrefs.SetInt ("Primary", Gun_Num);
 				WPrimary [Gun_Num].SetActive (true);
-				WSeconary [TemPri].SetActive (true);
+				WSeconary [TemSec].SetActive (true);
 			}
 		}
 	}
@@ -1264,32 +1264,32 @@ public class MM_manager : MonoBehaviour {
 	/// </summary>
 	public void Secondary()
 	{
-		int TemSec = PlayerPref.primarygun;
-		int TemPri = PlayerPref.secondarygun;
+		int TemPri = PlayerPref.primarygun;
+		int TemSec = PlayerPref.secondarygun;
 		if(PlayerPref.secondarygun != Gun_Num){
 			OBWeapon.primary.GetComponent<Image> ().sprite = OBWeapon.UnSelect_Pr_Sec;
 			OBWeapon.secondary.GetComponent<Image> ().sprite = OBWeapon.Select_Sc_Sec;
-			WPrimary [TemSec].SetActive (false);
-			WSeconary [TemPri].SetActive (false);
+			WPrimary [TemPri].SetActive (false);
+			WSeconary [TemSec].SetActive (false);
 			WPrimary [Gun_Num].SetActive (false);
 			WSeconary [Gun_Num].SetActive (true);
 
 			if (PlayerPref.primarygun == Gun_Num)
 			{
-				PlayerPref.primarygun = TemPri;
-				PlayerPrefs.SetInt ("Primary",TemPri);
-				WPrimary [TemPri].SetActive (true);
+				PlayerPref.primarygun = TemSec;
+				PlayerPrefs.SetInt ("Primary",TemSec);
+				WPrimary [TemSec].SetActive (true);
 				PlayerPref.secondarygun = Gun_Num;
 				PlayerPrefs.SetInt ("Secandary", Gun_Num);
-				WSeconary [TemSec].SetActive (true);
+				WSeconary [TemPri].SetActive (true);
 			}
 			else
 			{
-				WSeconary [TemPri].SetActive (false);
+				WSeconary [TemSec].SetActive (false);
 				PlayerPref.secondarygun = Gun_Num;
 				PlayerPrefs.SetInt ("Secandary", Gun_Num);
 				WSeconary [Gun_Num].SetActive (true);
-				WPrimary [TemSec].SetActive (true);
+				WPrimary [TemPri].SetActive (true);
 			}
 		}
 	}
