@@ -501,8 +501,10 @@ public class MM_manager : MonoBehaviour {
 				IsGunBuyed = false;
 				WLock [i].SetActive (true);
 				WPrice [i].SetActive (true);
-				OBWeapon.CUpdrage [0].SetActive (true);
-				CurrentUpgradeGun_Level = OBWeapon.CUpdrage [1];
+				if (i == Gun_Num) {
+					OBWeapon.CUpdrage [0].SetActive (true);
+					CurrentUpgradeGun_Level = OBWeapon.CUpdrage [0];
+				}
 
 			} else {
 				IsGunBuyed = true;

@@ -148,6 +148,7 @@ public class MenuTests : IDisposable
 		Assert.Equal ("65", On ("Weapon/slRange value"));
 		Assert.Equal ("hidden", On ("Weapon/Buy"));
 		Assert.Equal ("shown", On ("Weapon/CUpdrage2"));
+		Assert.Equal ("hidden", On ("Weapon/CUpdrage0"));
 		Assert.Equal ("150", On ("Weapon/CTxtupgradePrice text"));
 		Click ("SelectGun 3");
 		Assert.Equal ("shown", On ("Weapon/Buy"));
