@@ -215,12 +215,13 @@ public class MM_manager : MonoBehaviour {
 		// Start writes this key, so the HasKey check in Open_Waapon finds it once Start has run
 		// and skips the tutorial layout.
 		PlayerPrefs.SetInt ("TutotialComplete", 1);
-		// First launch only: grants 100 cash and 100 medals, then sets the flag so the grant never
-		// repeats.
+		// First launch only: grants 100 cash and 100 medals and puts the owned guns at upgrade level
+		// 1, then sets the flag so this never repeats.
 		if(PlayerPrefs.GetInt("FirstTime_SET_Value")==0)
 		{
 			PlayerPrefs.SetInt("TotalDoller",100);
 			PlayerPrefs.SetInt("TotalMedal",100);
+			defaultvaluesset ();
 			PlayerPrefs.SetInt("FirstTime_SET_Value",1);
 		}
 		
@@ -790,6 +791,7 @@ public class MM_manager : MonoBehaviour {
 			OBWeapon.secondary.SetActive (true);
 			OBWeapon.SWantoBuyGun.SetActive (false);
 			PlayerPrefs.SetInt ("IsGunBuyed" + Gun_Num, 1);
+			PlayerPrefs.SetInt ("upgrade" + Gun_Num, 1);
 			CurrentUpgradeGun_Level.SetActive (false);
 			OBWeapon.CUpdrage [PlayerPrefs.GetInt ("upgrade" + Gun_Num)].SetActive (true);
 			CurrentUpgradeGun_Level = OBWeapon.CUpdrage [PlayerPrefs.GetInt ("upgrade" + Gun_Num)];
@@ -806,6 +808,7 @@ public class MM_manager : MonoBehaviour {
 			OBWeapon.primary.SetActive (true);
 			OBWeapon.secondary.SetActive (true);
 			PlayerPrefs.SetInt ("IsGunBuyed" + Gun_Num, 1);
+			PlayerPrefs.SetInt ("upgrade" + Gun_Num, 1);
 			OBWeapon.SWantoBuyGun.SetActive (false);
 			CurrentUpgradeGun_Level.SetActive (false);
 			OBWeapon.CUpdrage [PlayerPrefs.GetInt ("upgrade" + Gun_Num)].SetActive (true);

@@ -90,7 +90,7 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void FrameShowsOneSelectionMarkerAndTheUpgradePreview()
 	{
-		Start ("upgrade0: 2");
+		Start ("FirstTime_SET_Value: 1", "upgrade0: 2");
 		Assert.Equal ("60", On ("Weapon/slBPlusRange value"));
 		Assert.Equal ("42", On ("Weapon/slBPlusDamage value"));
 		Click ("GunClick_Index 2");
@@ -137,13 +137,13 @@ public class MenuTests : IDisposable
 		Assert.Equal ("100", On ("Weapon/TxtTotalDaller text"));
 		Assert.Equal ("2", On ("Weapon/TxtTotalGarnade text"));
 		Assert.Equal ("0", On ("Weapon/TxtTotalArmor text"));
-		Assert.Equal ("50", On ("Weapon/CTxtupgradePrice text"));
+		Assert.Equal ("100", On ("Weapon/CTxtupgradePrice text"));
 	}
 
 	[Fact]
 	public void BrowsingShowsSavedBonusesForOwnedGunsAndTheBuyPanelForOthers()
 	{
-		Start ("PlusRange1: 5", "upgrade1: 2");
+		Start ("FirstTime_SET_Value: 1", "PlusRange1: 5", "upgrade1: 2");
 		Click ("Open_Waapon", "SelectGun 1");
 		Assert.Equal ("65", On ("Weapon/slRange value"));
 		Assert.Equal ("hidden", On ("Weapon/Buy"));
@@ -168,6 +168,7 @@ public class MenuTests : IDisposable
 		Assert.Equal ("50", On ("Weapon/TxtTotalMedal text"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("IsGunBuyed2"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("IsGunBuyed3"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("upgrade3"));
 		Assert.Equal ("hidden", On ("Weapon/GunPanel2/lock"));
 		Assert.Equal ("shown", On ("Weapon/primary"));
 	}
@@ -237,24 +238,26 @@ public class MenuTests : IDisposable
 		Click ("Open_Waapon", "WeaponUpgrade 1");
 		Assert.Equal ("shown", On ("Weapon/SWantoUpgradeGun"));
 		Click ("YesUpdrage 1");
-		Assert.Equal ("50", On ("Weapon/TxtTotalDaller text"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("upgrade0"));
-		Assert.Equal ("shown", On ("Weapon/CUpdrage1"));
-		Assert.Equal ("100", On ("Weapon/CTxtupgradePrice text"));
+		Assert.Equal ("0", On ("Weapon/TxtTotalDaller text"));
+		Assert.Equal (10, PlayerPrefs.GetInt ("PlusRange0"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("upgrade0"));
+		Assert.Equal ("shown", On ("Weapon/CUpdrage2"));
+		Assert.Equal ("150", On ("Weapon/CTxtupgradePrice text"));
 	}
 
 	[Fact]
 	public void UpgradesPriceByLevelSaveStepTimesLevelAndStopAfterLevelThree()
 	{
-		Start ("FirstTime_SET_Value: 1", "TotalDoller: 1000");
+		Start ();
+		PlayerPrefs.SetInt ("TotalDoller", 1000);
 		Click ("Open_Waapon");
-		for (int level = 0; level < 4; level++) {
+		for (int level = 1; level < 4; level++) {
 			Assert.Equal ("shown", On ("Weapon/upgrade"));
 			Click ("WeaponUpgrade 1", "YesUpdrage 1");
 			Assert.Equal (10 * level, PlayerPrefs.GetInt ("PlusRange0"));
 			Assert.Equal (6 * level, PlayerPrefs.GetInt ("PlusDamage0"));
 		}
-		Assert.Equal (500, PlayerPrefs.GetInt ("TotalDoller"));
+		Assert.Equal (550, PlayerPrefs.GetInt ("TotalDoller"));
 		Assert.Equal (4, PlayerPrefs.GetInt ("upgrade0"));
 		Assert.Equal ("hidden", On ("Weapon/upgrade"));
 	}
