@@ -681,13 +681,18 @@ public class MM_manager : MonoBehaviour {
 			if (PlayerPref.TotalDoller >= OBWeapon.GunPrice [Gun_Num]) {
 				OBWeapon.SWantoBuyGun.SetActive (true);
 				// Offline, the ad option in the confirm dialog is dimmed and its button disabled,
-				// since it could not play.
+				// since it could not play. Online, both are restored.
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
 					Transform iads = OBWeapon.SWantoBuyGun.transform.Find ("Panel");
 					iads.Find ("ADS").GetComponent<Image> ().color = ColorDark;
 					iads.Find ("ADS").GetComponent<Button> ().enabled = false;
 					iads = iads.Find ("ADS");
 					iads.Find ("icon").GetComponent<Image> ().color = ColorLowAlpha;
+				} else {
+					Transform iads = OBWeapon.SWantoBuyGun.transform.Find ("Panel").Find ("ADS");
+					iads.GetComponent<Image> ().color = Color.white;
+					iads.GetComponent<Button> ().enabled = true;
+					iads.Find ("icon").GetComponent<Image> ().color = Color.white;
 				}
 			} else {
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
@@ -1219,7 +1224,7 @@ public class MM_manager : MonoBehaviour {
 		// shows as 02:05.
 		float t =  PlayerPrefs.GetFloat ("Total Time Played");
 		float minutes = Mathf.Floor(t / 60); 
-		float seconds = t % 60;
+		float seconds = Mathf.Floor(t % 60);
 		
 		OBScore.TxtTotalTime.text = string.Format("{0:00}:{1:00}", minutes,seconds);
 		

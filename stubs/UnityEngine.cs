@@ -292,6 +292,8 @@ namespace UnityEngine
 		public float b;
 		public float a;
 
+		public static Color white { get { return new Color (1f, 1f, 1f, 1f); } }
+
 		public Color(float r, float g, float b, float a)
 		{
 			this.r = r;
